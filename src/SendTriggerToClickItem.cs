@@ -1,0 +1,21 @@
+using UnityEngine;
+using Arbor;
+
+[RequireComponent(typeof(ClickItem))]
+public class SendTriggerToClickItem : MonoBehaviour
+{
+	public void SendTrigger()
+	{
+		// Item clicks are ignored while a game message is shown.
+		if (GMgr.r._eGameMode == GMgr.EGAME_MODE.MESSAGE)
+		{
+			return;
+		}
+
+		ClickItem obj = GetComponent<ClickItem>();
+		string strKey = obj._KEY;
+
+		// The item's _KEY is the trigger name sent to the event state machine.
+		GMgr.r._fsmEvent.SendTrigger(strKey);
+	}
+}
