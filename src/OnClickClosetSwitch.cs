@@ -57,10 +57,11 @@ public class OnClickClosetSwitch : Arbor.StateBehaviour {
             return;
 
        
-        // Reads the current dial values straight from the number-button behaviour.
+        // Reads the current dial values straight from the number-button behaviour: dial 0 is W,
+        // dial 1 is G and dial 2 is R.
         if (_CORRECT_W == _sbNumButton._aryNum[0]
-            && _CORRECT_R == _sbNumButton._aryNum[1]
-            && _CORRECT_G == _sbNumButton._aryNum[2])
+            && _CORRECT_G == _sbNumButton._aryNum[1]
+            && _CORRECT_R == _sbNumButton._aryNum[2])
         {
             GMgr.r.AddGameMessage(_txtCorrect);
             // Both outcomes show a message and leave the state.
