@@ -11,7 +11,7 @@ public static class GameScene
 {
     public const string ROOM1 = "ROOM1";
     public const string ROOM2 = "ROOM2";
-    public const float ROOM2_X = 100;      // the second room's spot lies this far along x
+    const float ROOM2_X = 100;      // the second room's spot lies this far along x
 
     public static void Build()
     {

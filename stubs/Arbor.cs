@@ -38,7 +38,7 @@ namespace Arbor
         StateBehaviour[] Current => _curStateID == 0 ? Array.Empty<StateBehaviour>() : _states[_curStateID - 1];
 
         // A state of behaviours of this object; ids count from 1, and the first is the start state.
-        public int AddState(params StateBehaviour[] behaviours)
+        public void AddState(params StateBehaviour[] behaviours)
         {
             foreach (StateBehaviour b in behaviours)
             {
@@ -46,7 +46,6 @@ namespace Arbor
                 b.enabled = false;
             }
             _states.Add(behaviours);
-            return _states.Count;
         }
 
         void Start()
