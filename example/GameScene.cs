@@ -52,6 +52,27 @@ public static class GameScene
     }
 
     /// <summary>
+    /// A state behaviour on the machine's object, its serialized fields written as a scene would.
+    /// </summary>
+    public static T AddBehaviour<T>(ArborFSM fsm, params (string field, object value)[] fields) where T : StateBehaviour, new()
+    {
+        T sb = fsm.gameObject.AddComponent<T>();
+        foreach ((string field, object value) in fields)
+            Engine.Set(sb, field, value);
+        return sb;
+    }
+
+    /// <summary>
+    /// A room state of its own in the room state machine, with its links.
+    /// </summary>
+    public static void AddRoom(string key, params (string field, object value)[] links)
+    {
+        RoomBase room = AddBehaviour<RoomBase>(GMgr.r._fsmRoom, links);
+        room._keyRoom = key;
+        GMgr.r._fsmRoom.AddState(room);
+    }
+
+    /// <summary>
     /// A scene object on the "ClickItem" layer, clicked at the screen point (x, y) from the first
     /// room's spot.
     /// </summary>

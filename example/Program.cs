@@ -22,14 +22,8 @@ public static class Program
         GMgr gmgr = GMgr.r;
 
         // Two rooms, joined by R and L.
-        RoomBase room1 = gmgr._fsmRoom.gameObject.AddComponent<RoomBase>();
-        RoomBase room2 = gmgr._fsmRoom.gameObject.AddComponent<RoomBase>();
-        room1._keyRoom = GameScene.ROOM1;
-        room2._keyRoom = GameScene.ROOM2;
-        Engine.Set(room1, "_lnkR", new StateLink { stateID = 2 });
-        Engine.Set(room2, "_lnkL", new StateLink { stateID = 1 });
-        gmgr._fsmRoom.AddState(room1);
-        gmgr._fsmRoom.AddState(room2);
+        GameScene.AddRoom(GameScene.ROOM1, ("_lnkR", new StateLink { stateID = 2 }));
+        GameScene.AddRoom(GameScene.ROOM2, ("_lnkL", new StateLink { stateID = 1 }));
 
         // A desk in the first room holds a key, which opens a box in the second room.
         ClickItem desk = GameScene.AddClickItem("Desk", "DESK", 2, 1);
@@ -37,17 +31,11 @@ public static class Program
         GameObject objDeskEmpty = new GameObject("DeskEmpty");
         objDeskEmpty.SetActive(false);
 
-        OnClickItem sbDesk = gmgr._fsmEvent.gameObject.AddComponent<OnClickItem>();
-        Engine.Set(sbDesk, "_clickItem", desk);
-        Engine.Set(sbDesk, "_txtOnClick", "You find a key in the desk.");
-        Engine.Set(sbDesk, "_lstActive", new List<GameObject> { key.gameObject, objDeskEmpty });
-        Engine.Set(sbDesk, "_objFlgItem", objDeskEmpty);
-        Engine.Set(sbDesk, "_txtFlgFailure", "The desk is empty.");
-
-        OnClickInventoryItem sbBox = gmgr._fsmEvent.gameObject.AddComponent<OnClickInventoryItem>();
-        Engine.Set(sbBox, "_inventoryItem", key);
-        Engine.Set(sbBox, "_txtCanUse", "The key opens the box and stays in its lock.");
-        Engine.Set(sbBox, "_txtUndesignedPoint", "There is nothing to open here.");
+        OnClickItem sbDesk = GameScene.AddBehaviour<OnClickItem>(gmgr._fsmEvent, ("_clickItem", desk),
+            ("_txtOnClick", "You find a key in the desk."), ("_lstActive", new List<GameObject> { key.gameObject, objDeskEmpty }),
+            ("_objFlgItem", objDeskEmpty), ("_txtFlgFailure", "The desk is empty."));
+        OnClickInventoryItem sbBox = GameScene.AddBehaviour<OnClickInventoryItem>(gmgr._fsmEvent, ("_inventoryItem", key),
+            ("_txtCanUse", "The key opens the box and stays in its lock."), ("_txtUndesignedPoint", "There is nothing to open here."));
         sbBox._bComsumableItem = true;
         sbBox._lstClickableRooms.Add(GameScene.ROOM2);
         gmgr._fsmEvent.AddState(sbDesk, sbBox);

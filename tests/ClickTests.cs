@@ -1,18 +1,19 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static GameScene;
 
 public class ClickTests : SceneTest
 {
     [Fact]
     public void SceneClickSendsKeyToBothMachinesAndDropsSelection()
     {
-        GameScene.AddClickItem("Desk", "DESK", 2, 1);
+        AddClickItem("Desk", "DESK", 2, 1);
         GameObject objWall = new GameObject("Wall");       // in front of the desk, on the Default layer
         objWall.transform.localPosition = new Vector3(2, 1, 5);
         objWall.AddComponent<Collider>();
         GameObject objRoomHeard = Listen(G._fsmRoom, "DESK")[0], objEventHeard = Listen(G._fsmEvent, "DESK")[0];
-        InventoryItem item = GameScene.AddInventoryItem("Key", "KEY");
+        InventoryItem item = AddInventoryItem("Key", "KEY");
         Engine.Frame();
 
         ItemMgr.r.Onclick_InventoryItem(item);
@@ -32,9 +33,9 @@ public class ClickTests : SceneTest
     [Fact]
     public void ClickItemChecksRoomAndFlagBeforeApplyingLists()
     {
-        ClickItem desk = GameScene.AddClickItem("Desk", "DESK", 2, 1);
+        ClickItem desk = AddClickItem("Desk", "DESK", 2, 1);
         GameObject objFlg = new GameObject("Flag"), objOn = Hidden("On"), objOff = new GameObject("Off");
-        OnClickItem sb = Add<OnClickItem>(G._fsmEvent, ("_clickItem", desk), ("_txtOnClick", "Opened"), ("_lnkNext", Link(2)),
+        OnClickItem sb = AddBehaviour<OnClickItem>(G._fsmEvent, ("_clickItem", desk), ("_txtOnClick", "Opened"), ("_lnkNext", Link(2)),
             ("_lstActive", new List<GameObject> { objOn }), ("_lstDisActive", new List<GameObject> { objOff }),
             ("_objFlgItem", objFlg), ("_txtFlgFailure", "Stuck"));
         sb._lstClickableRooms.Add(ROOM1);
@@ -63,9 +64,9 @@ public class ClickTests : SceneTest
     [Fact]
     public void KeyDoorOpensOnlyWithTheKey()
     {
-        ClickItem closed = GameScene.AddClickItem("Closed", "DOOR", 2, 1);
+        ClickItem closed = AddClickItem("Closed", "DOOR", 2, 1);
         GameObject objOpen = new GameObject("Open"), objKey = Hidden("Key");
-        G._fsmEvent.AddState(Add<OnClickCheckDoor>(G._fsmEvent, ("_objKey", objKey), ("_objCloseDoor", closed.gameObject),
+        G._fsmEvent.AddState(AddBehaviour<OnClickCheckDoor>(G._fsmEvent, ("_objKey", objKey), ("_objCloseDoor", closed.gameObject),
             ("_objOpenDoor", objOpen), ("_txtSuccessComment", "Opened"), ("_txtFailuerComment", "Locked"), ("_lnkNext", Link(2))));
         GameObject objNext = Marker(G._fsmEvent);
         Engine.Frame();
@@ -85,7 +86,7 @@ public class ClickTests : SceneTest
     public void ActivateGameObjectsSkipsNullsAndDeactivatesLast()
     {
         GameObject objOn = Hidden("On"), objOff = new GameObject("Off"), objBoth = Hidden("Both");
-        G._fsmEvent.AddState(Add<ActivateGameObjects>(G._fsmEvent, ("ActiveList", new List<GameObject> { null, objOn, objBoth }),
+        G._fsmEvent.AddState(AddBehaviour<ActivateGameObjects>(G._fsmEvent, ("ActiveList", new List<GameObject> { null, objOn, objBoth }),
             ("DisactiveList", new List<GameObject> { objOff, null, objBoth })));
         Engine.Frame();
         Assert.Equal((true, false, false), (objOn.activeSelf, objOff.activeSelf, objBoth.activeSelf));
@@ -94,7 +95,7 @@ public class ClickTests : SceneTest
     [Fact]
     public void SendTriggerToClickItemWaitsWhileAMessageShows()
     {
-        SendTriggerToClickItem sender = GameScene.AddClickItem("Bell", "BELL", 2, 1).gameObject.AddComponent<SendTriggerToClickItem>();
+        SendTriggerToClickItem sender = AddClickItem("Bell", "BELL", 2, 1).gameObject.AddComponent<SendTriggerToClickItem>();
         GameObject objHeard = Listen(G._fsmEvent, "BELL")[0];
         Engine.Frame();
 

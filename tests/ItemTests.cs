@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static GameScene;
 
 public class ItemTests : SceneTest
 {
     [Fact]
     public void FirstPressSelectsSecondOpensWindowAndCloseDropsIt()
     {
-        InventoryItem item = GameScene.AddInventoryItem("Key", "KEY");
+        InventoryItem item = AddInventoryItem("Key", "KEY");
         item.gameObject.SetActive(true);
         ItemMgr mgr = ItemMgr.r;
         Engine.Frame();
@@ -36,10 +37,10 @@ public class ItemTests : SceneTest
     [Fact]
     public void UseButtonChecksRoomAndFlagThenUsesTheItemUp()
     {
-        InventoryItem item = GameScene.AddInventoryItem("Key", "KEY");
+        InventoryItem item = AddInventoryItem("Key", "KEY");
         item.gameObject.SetActive(true);
         GameObject objFlg = Hidden("Flag"), objOn = Hidden("On"), objOff = new GameObject("Off");
-        OnClickInventoryItem sb = Add<OnClickInventoryItem>(G._fsmEvent, ("_inventoryItem", item), ("_txtCanUse", "Used"),
+        OnClickInventoryItem sb = AddBehaviour<OnClickInventoryItem>(G._fsmEvent, ("_inventoryItem", item), ("_txtCanUse", "Used"),
             ("_txtCannotUse", "Not yet"), ("_txtUndesignedPoint", "Not here"), ("_lnkSuccess", Link(2)),
             ("_lstActive", new List<GameObject> { objOn }), ("_lstDisActive", new List<GameObject> { objOff }),
             ("_objFlgItem", objFlg), ("_bSuccessOnFlgIsActive", true));

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using Xunit;
+using static GameScene;
 
 public class KeypadTests : SceneTest
 {
@@ -13,14 +14,14 @@ public class KeypadTests : SceneTest
         ClickItem pad = null;
         for (int id = -2; id <= 9; id++)
         {
-            pad = GameScene.AddClickItem("Pad" + id, "PAD", id, 3);
+            pad = AddClickItem("Pad" + id, "PAD", id, 3);
             pad._ID = id;
         }
         void Tap(params int[] ids) => Array.ForEach(ids, id => Engine.Click(id, 3));
         GameObject pnl = Hidden("TenKeyPanel"), objFlg = Hidden("Solved");
         TextMeshPro tmp = new GameObject("Number").AddComponent<TextMeshPro>();
-        G._fsmEvent.AddState(Add<SB_TenKeyMode>(G._fsmEvent, ("_pnlTenKey", pnl)),
-            Add<OnClickNumPadKey>(G._fsmEvent, ("_clickItem", pad), ("_nrCorrect", 123), ("_txtNumberTextMesh", tmp),
+        G._fsmEvent.AddState(AddBehaviour<SB_TenKeyMode>(G._fsmEvent, ("_pnlTenKey", pnl)),
+            AddBehaviour<OnClickNumPadKey>(G._fsmEvent, ("_clickItem", pad), ("_nrCorrect", 123), ("_txtNumberTextMesh", tmp),
                 ("_objFlgItem", objFlg), ("_lnkCorrect", Link(2)), ("_lnklOnWrong", Link(1)),
                 ("_txtCorrectMessage", "Right"), ("_txtWrongMessage", "Wrong")));
         GameObject objNext = Marker(G._fsmEvent);
@@ -93,19 +94,19 @@ public class KeypadTests : SceneTest
         ClickItem dial = null;
         for (int id = 0; id < 3; id++)
         {
-            dial = GameScene.AddClickItem("Dial" + id, "DIAL", id, 5);
+            dial = AddClickItem("Dial" + id, "DIAL", id, 5);
             dial._ID = id;
         }
-        ClickItem sw = GameScene.AddClickItem("Switch", "SWITCH", 5, 5);
+        ClickItem sw = AddClickItem("Switch", "SWITCH", 5, 5);
         GameObject[][] boards = Enumerable.Range(0, 3).Select(c => Enumerable.Range(0, 10).Select(n =>
         {
             GameObject obj = new GameObject("Board" + n);
             obj.SetActive(n == 0);
             return obj;
         }).ToArray()).ToArray();
-        OnClickClosetNumButton dials = Add<OnClickClosetNumButton>(G._fsmEvent, ("_clickItem", dial),
+        OnClickClosetNumButton dials = AddBehaviour<OnClickClosetNumButton>(G._fsmEvent, ("_clickItem", dial),
             ("_aryBoradsW", boards[0]), ("_aryBoradsG", boards[1]), ("_aryBoradsR", boards[2]));
-        G._fsmEvent.AddState(dials, Add<OnClickClosetSwitch>(G._fsmEvent, ("_clickItem", sw), ("_sbNumButton", dials),
+        G._fsmEvent.AddState(dials, AddBehaviour<OnClickClosetSwitch>(G._fsmEvent, ("_clickItem", sw), ("_sbNumButton", dials),
             ("_CORRECT_W", 1), ("_CORRECT_G", 3), ("_CORRECT_R", 2), ("_txtCorrect", "Open"), ("_txtWrong", "Wrong"),
             ("_lnkCorrect", Link(2)), ("_lnkWrong", Link(3))));
         GameObject objOpen = Marker(G._fsmEvent), objWrong = Marker(G._fsmEvent);

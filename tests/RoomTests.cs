@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static GameScene;
 
 public class RoomTests : SceneTest
 {
@@ -14,7 +15,7 @@ public class RoomTests : SceneTest
         Transform start = new GameObject("Start").transform;
         G._keyCurRoom = ROOM2;
         G._pnlGameMessage.SetActive(true);
-        G._fsmRoom.AddState(Add<SB_GameInit>(G._fsmRoom, ("_trnCamStartPosition", start)));
+        G._fsmRoom.AddState(AddBehaviour<SB_GameInit>(G._fsmRoom, ("_trnCamStartPosition", start)));
         Engine.Frame();
 
         Assert.Equal(new[] { ROOM1, ROOM2 }, G._dicCamTrans.Keys);
@@ -27,8 +28,8 @@ public class RoomTests : SceneTest
     [Fact]
     public void RoomShowsItsLinkedButtonsAndPressMovesToTheLinkedRoom()
     {
-        Room(ROOM1, ("_lnkR", Link(2)), ("_lnkOPT2", Link(2)), ("_lblOpt2", "Stairs"));
-        Room(ROOM2, ("_lnkL", Link(1)));
+        AddRoom(ROOM1, ("_lnkR", Link(2)), ("_lnkOPT2", Link(2)), ("_lblOpt2", "Stairs"));
+        AddRoom(ROOM2, ("_lnkL", Link(1)));
         Engine.Frame();
         Assert.Same(G._dicCamTrans[ROOM1], Camera.main.transform.parent);
         Assert.Equal(new[] { false, true, false, true, false }, Shown());
@@ -48,9 +49,9 @@ public class RoomTests : SceneTest
     [Fact]
     public void GameMessageShowsClearsAndIsHeldAcrossOneMove()
     {
-        Room(ROOM1, ("_lnkR", Link(2)));
-        Room(ROOM2, ("_lnkL", Link(1)));
-        G._fsmEvent.AddState(Add<AddGameMessage>(G._fsmEvent, ("_txtGameMessage", "Welcome")));
+        AddRoom(ROOM1, ("_lnkR", Link(2)));
+        AddRoom(ROOM2, ("_lnkL", Link(1)));
+        G._fsmEvent.AddState(AddBehaviour<AddGameMessage>(G._fsmEvent, ("_txtGameMessage", "Welcome")));
         Engine.Frame();
         Assert.Equal("Welcome", Message);
         G.ClearGameMessage();
@@ -68,10 +69,10 @@ public class RoomTests : SceneTest
     public void LockedDoorSendsBackWithItsMessage()
     {
         GameObject objClosed = new GameObject("Closed");
-        Room(ROOM1, ("_lnkR", Link(2)));
-        G._fsmRoom.AddState(Add<SB_CheckLockedDoor>(G._fsmRoom, ("_objCloseDoor", objClosed),
+        AddRoom(ROOM1, ("_lnkR", Link(2)));
+        G._fsmRoom.AddState(AddBehaviour<SB_CheckLockedDoor>(G._fsmRoom, ("_objCloseDoor", objClosed),
             ("_lnkBack", Link(1)), ("_lnkNext", Link(3)), ("_txtDoorBlocked", "Locked")));
-        Room(ROOM2);
+        AddRoom(ROOM2);
         Engine.Frame();
 
         G._btnR.onClick.Invoke();
@@ -91,10 +92,10 @@ public class RoomTests : SceneTest
         GameObject objOpen = new GameObject("Open"), objKey = new GameObject("Key");
         objOpen.SetActive(open);
         objKey.SetActive(key);
-        Room(ROOM1, ("_lnkR", Link(2)));
-        G._fsmRoom.AddState(Add<RoomDoorCheck>(G._fsmRoom, ("_objOpenDoor", objOpen), ("_objCheckKey", objKey),
+        AddRoom(ROOM1, ("_lnkR", Link(2)));
+        G._fsmRoom.AddState(AddBehaviour<RoomDoorCheck>(G._fsmRoom, ("_objOpenDoor", objOpen), ("_objCheckKey", objKey),
             ("_lnkBack", Link(1)), ("_lnkNext", Link(3)), ("_txtNoKey", "No key"), ("_txtSuccess", "Unlocked")));
-        Room(ROOM2);
+        AddRoom(ROOM2);
         Engine.Frame();
 
         G._btnR.onClick.Invoke();

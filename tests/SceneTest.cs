@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Arbor;
 using Xunit;
+using static GameScene;
 
 // The stand-in engine is one static world, as Unity's is.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,8 +14,6 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
-    protected const string ROOM1 = GameScene.ROOM1;
-    protected const string ROOM2 = GameScene.ROOM2;
     protected readonly GMgr G;
 
     protected SceneTest()
@@ -39,28 +38,11 @@ public abstract class SceneTest : IDisposable
 
     protected static void Press(string name) => GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
 
-    // A state behaviour on the machine's object, its serialized fields written as a scene would.
-    protected static T Add<T>(ArborFSM fsm, params (string field, object value)[] fields) where T : StateBehaviour, new()
-    {
-        T sb = fsm.gameObject.AddComponent<T>();
-        foreach ((string field, object value) in fields)
-            Engine.Set(sb, field, value);
-        return sb;
-    }
-
-    // A room state of its own.
-    protected void Room(string key, params (string field, object value)[] links)
-    {
-        RoomBase room = Add<RoomBase>(G._fsmRoom, links);
-        room._keyRoom = key;
-        G._fsmRoom.AddState(room);
-    }
-
     // A state that shows the returned object once it is entered.
     protected static GameObject Marker(ArborFSM fsm)
     {
         GameObject obj = Hidden("Marker");
-        fsm.AddState(Add<ActivateGameObjects>(fsm, ("ActiveList", new List<GameObject> { obj })));
+        fsm.AddState(AddBehaviour<ActivateGameObjects>(fsm, ("ActiveList", new List<GameObject> { obj })));
         return obj;
     }
 
@@ -74,7 +56,7 @@ public abstract class SceneTest : IDisposable
             ClickItem ci = new GameObject(keys[i]).AddComponent<ClickItem>();
             ci._KEY = keys[i];
             objs[i] = Hidden("Heard " + keys[i]);
-            sbs[i] = Add<OnClickItem>(fsm, ("_clickItem", ci), ("_lstActive", new List<GameObject> { objs[i] }));
+            sbs[i] = AddBehaviour<OnClickItem>(fsm, ("_clickItem", ci), ("_lstActive", new List<GameObject> { objs[i] }));
         }
         fsm.AddState(sbs);
         return objs;
