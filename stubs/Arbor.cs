@@ -83,10 +83,11 @@ namespace Arbor
                 b.enabled = false;
             }
             _curStateID = stateID;
-            foreach (StateBehaviour b in Current)
+            StateBehaviour[] entering = Current;
+            foreach (StateBehaviour b in entering)
                 b.enabled = true;
             // A behaviour that moves on while the state begins leaves the rest of it unbegun.
-            foreach (StateBehaviour b in _states[stateID - 1])
+            foreach (StateBehaviour b in entering)
             {
                 if (_curStateID != stateID)
                     break;
