@@ -53,7 +53,7 @@ public static class Program
             }
             else if (btn != null)
             {
-                btn.onClick.Invoke();
+                Engine.Press(btn);
                 Engine.Frame();
             }
             else

@@ -124,6 +124,10 @@ public class GMgr : MonoBehaviour
                 return true;
             }
         }
+        else if (EventSystem.current.IsPointerOverGameObject())
+        {
+            return true;
+        }
         return false;
     }
 

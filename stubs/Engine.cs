@@ -80,6 +80,22 @@ namespace UnityEngine
             }
         }
 
+        // A mouse click on a UI button: one frame in which button 0 goes down over the UI, then its
+        // onClick, which Unity sends on release.
+        public static void Press(UI.Button btn)
+        {
+            EventSystems.EventSystem.current._pointerOverUI = true;
+            try
+            {
+                Click(Input.mousePosition.x, Input.mousePosition.y);
+            }
+            finally
+            {
+                EventSystems.EventSystem.current._pointerOverUI = false;
+            }
+            btn.onClick.Invoke();
+        }
+
         public static void Unload()
         {
             foreach (GameObject go in _objects.ToArray())

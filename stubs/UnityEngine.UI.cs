@@ -1,6 +1,6 @@
 // Stand-in for Unity's UI (UnityEngine.UI, UnityEngine.Events, UnityEngine.EventSystems) and
 // TextMeshPro (TMPro): only the members that the game's scripts, the example and the tests call.
-// Nothing is drawn; a button is pressed by invoking its onClick.
+// Nothing is drawn; Engine.Press clicks a button with the mouse.
 using System;
 using System.Collections.Generic;
 
@@ -45,9 +45,10 @@ namespace UnityEngine.EventSystems
     public class EventSystem
     {
         public static EventSystem current { get; } = new EventSystem();
+        internal bool _pointerOverUI;
 
-        // No pointer rests on a UI object: buttons are pressed through onClick, and there is no
-        // touch screen.
+        // The mouse is over the UI only while Engine.Press clicks a button; there is no touch screen.
+        public bool IsPointerOverGameObject() => _pointerOverUI;
         public bool IsPointerOverGameObject(int pointerId) => false;
     }
 }

@@ -36,7 +36,7 @@ public abstract class SceneTest : IDisposable
         return obj;
     }
 
-    protected static void Press(string name) => GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
+    protected static void Press(string name) => Engine.Press(GameObject.Find(name).GetComponent<Button>());
 
     // A state that shows the returned object once it is entered.
     protected static GameObject Marker(ArborFSM fsm)
