@@ -51,47 +51,47 @@ public class ItemMgr : MonoBehaviour
     // インベントリ画面にボタンでアイテムを表示させるやつ
     //もっとスマートに書きたかったが、あんまりいいやり方が思いつかなかった
     // 今はbtnクリックにこの関数を設定してある
-    public void Onclick_InventoryItem(InventoryItem r)
+    public void Onclick_InventoryItem(InventoryItem item)
     {
         // Any open item-window message is hidden first, even when the click is then ignored.
         CloseItemWindowMessage();
 
-        if (r == null)
+        if (item == null)
         {
             Debug.Log("InventoryItemのクリックイベントのobjがnullです!");
             return;
         }
-        if (!r._bSelectable)
+        if (!item._bSelectable)
             return;
 
         // The first click on an item selects it. A second click on the same item opens its detail
         // window.
-        if (_selectingItem == r)
-            OnClick_InvSelectingItem(r);
+        if (_selectingItem == item)
+            OnClick_InvSelectingItem(item);
         else
-            SelectInventryItemFirst(r);
+            SelectInventryItemFirst(item);
     }
 
-    void SelectInventryItemFirst(InventoryItem r)
+    void SelectInventryItemFirst(InventoryItem item)
     {
         // The selection frame is moved under the item and centred on it.
-        _objSelectingRect.transform.SetParent(r.transform);
+        _objSelectingRect.transform.SetParent(item.transform);
         _objSelectingRect.transform.localPosition = Vector3.zero;
         _objSelectingRect.SetActive(true);
-        _selectingItem = r;
+        _selectingItem = item;
     }
 
-    void OnClick_InvSelectingItem(InventoryItem r)
+    void OnClick_InvSelectingItem(InventoryItem item)
     {
         // 前回のwindow開いたときのメッセージを閉じる
         CloseItemWindowMessage();
 
         // アイテムの画像を設定してあげる
-        if (r._sprItemImage != null)
-            _imgItemImageL.sprite = r._sprItemImage;
+        if (item._sprItemImage != null)
+            _imgItemImageL.sprite = item._sprItemImage;
 
         // 名前を設定するよ
-        _tbxItemName.text = r._NAME;
+        _tbxItemName.text = item._NAME;
 
         _pnlItemWindow.SetActive(true);
 
