@@ -61,29 +61,29 @@ public class OnClickClosetNumButton : Arbor.StateBehaviour {
         ClickItem ci = GMgr.r._objCurSelecting.GetComponent<ClickItem>();
 
         int ID = ci._ID;
-        int preID = _aryNum[ID];
+        int preNum = _aryNum[ID];
         // Each click advances the dial by one and wraps from 9 back to 0, e.g. 9 → 10 % 10 = 0.
-        int nowID = ++_aryNum[ID] % 10;
+        int nowNum = ++_aryNum[ID] % 10;
 
-        _aryNum[ID] = nowID;
+        _aryNum[ID] = nowNum;
 
 
         // ID 0 maps to W and ID 1 to G; any other ID maps to R.
         if (ID == 0)
         {
             // The previous digit's board is hidden and the new digit's board shown.
-            _aryBoradsW[preID].SetActive(false);
-            _aryBoradsW[nowID].SetActive(true);
+            _aryBoradsW[preNum].SetActive(false);
+            _aryBoradsW[nowNum].SetActive(true);
         }
         else if(ID == 1)
         {
-            _aryBoradsG[preID].SetActive(false);
-            _aryBoradsG[nowID].SetActive(true);
+            _aryBoradsG[preNum].SetActive(false);
+            _aryBoradsG[nowNum].SetActive(true);
         }
         else
         {
-            _aryBoradsR[preID].SetActive(false);
-            _aryBoradsR[nowID].SetActive(true);
+            _aryBoradsR[preNum].SetActive(false);
+            _aryBoradsR[nowNum].SetActive(true);
         }
 
 
