@@ -28,7 +28,7 @@ public class ActivateGameObjects : Arbor.StateBehaviour {
 		foreach (GameObject val in ActiveList)
 		{
 			if (val == null)
-				continue;;
+				continue;
 
 			val.SetActive(true);
 		}
@@ -37,7 +37,7 @@ public class ActivateGameObjects : Arbor.StateBehaviour {
 		{
 
 			if (val == null)
-				continue;;
+				continue;
 			val.SetActive(false);
 		}
     }
