@@ -12,10 +12,7 @@ public class SendTriggerToClickItem : MonoBehaviour
 			return;
 		}
 
-		ClickItem obj = GetComponent<ClickItem>();
-		string strKey = obj._KEY;
-
 		// The item's _KEY is the trigger name sent to the event state machine.
-		GMgr.r._fsmEvent.SendTrigger(strKey);
+		GMgr.r._fsmEvent.SendTrigger(GetComponent<ClickItem>()._KEY);
 	}
 }
