@@ -54,7 +54,6 @@ public static class Program
             else if (btn != null)
             {
                 Engine.Press(btn);
-                Engine.Frame();
             }
             else
             {
